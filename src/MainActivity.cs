@@ -12,7 +12,7 @@ namespace Wallpaper
 {
 [Activity (Label = "@string/ApplicationName",
     Theme = "@style/Theme.DesignDemo",
-    MainLauncher = false,
+    MainLauncher = true,
     Icon = "@drawable/icon")]
 
 public class MainActivity : AppCompatActivity

@@ -83,7 +83,7 @@ namespace Wallpaper.Fragments
                 transact = FragmentManager.BeginTransaction();
                 // The replace is committed without AddToBackStack, so no fragment back-stack entry
                 // returns to this grid.
-                transact.Replace(Resource.Id.content_drawer, fragment);
+                transact.Replace(Resource.Id.content_frame, fragment);
                 transact.Commit();
             }
             else
