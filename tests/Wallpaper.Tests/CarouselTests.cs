@@ -31,6 +31,8 @@ namespace Wallpaper.Tests
             return codec.Info.Width;
         }
 
+        static int DrawableWidth (string name) => Width (Path.Combine (AppContext.BaseDirectory, "Resources", "drawable", name + ".png"));
+
         [Fact]
         public void SwipedWallpaperIsSharedAsJpegAndUpReturnsToTheGrid ()
         {
@@ -45,7 +47,7 @@ namespace Wallpaper.Tests
 
             using (var codec = SKCodec.Create (Saved))
                 Assert.Equal (SKEncodedImageFormat.Jpeg, codec.EncodedFormat);
-            Assert.Equal (Width (Path.Combine (AppContext.BaseDirectory, "Resources", "drawable", "prisonerofhell.png")), Width (Saved));
+            Assert.Equal (DrawableWidth ("prisonerofhell"), Width (Saved));
             var chooser = Assert.Single (Device.Sent);
             Assert.Equal ("titleShared", chooser.GetStringExtra (Intent.ExtraTitle));
             var send = (Intent) chooser.Extras[Intent.ExtraIntent];
@@ -64,7 +66,7 @@ namespace Wallpaper.Tests
 
             carousel.OptionsMenu.PerformIdentifierAction (Resource.Id.WallpapTo, 0);
 
-            Assert.Equal (Width (Path.Combine (AppContext.BaseDirectory, "Resources", "drawable", "prisonerofhell.png")), Width (Saved));
+            Assert.Equal (DrawableWidth ("prisonerofhell"), Width (Saved));
             var chooser = Assert.Single (Device.Sent);
             Assert.Equal ("titleWallpaper", chooser.GetStringExtra (Intent.ExtraTitle));
             var attach = (Intent) chooser.Extras[Intent.ExtraIntent];
