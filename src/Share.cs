@@ -6,6 +6,7 @@ using Android.OS;
 using System.IO;
 using System.Threading.Tasks;
 using Android.Net;
+using Android.Support.V4.Content;
 
 namespace Wallpaper
 {
@@ -46,6 +47,10 @@ namespace Wallpaper
                 // Quality 100 is the highest JPEG setting.
                 bmp.Compress(Bitmap.CompressFormat.Jpeg, 100, fs);
             }
+            bmp.Recycle();
+
+            // Since Android 7 a file:// Uri may not leave the app, so the file goes out through the FileProvider.
+            var uri = FileProvider.GetUriForFile(_context, _context.PackageName + ".fileprovider", new Java.IO.File(path));
 
 
             // Share
@@ -54,7 +59,8 @@ namespace Wallpaper
                 var MimeType = "image/jpeg";
                 var intent = new Intent(Android.Content.Intent.ActionSend);
                 intent.SetType(MimeType);
-                intent.PutExtra(Android.Content.Intent.ExtraStream, Uri.Parse("file://" + path));
+                intent.PutExtra(Android.Content.Intent.ExtraStream, uri);
+                intent.AddFlags(ActivityFlags.GrantReadUriPermission);
                 intent.PutExtra(Android.Content.Intent.ExtraText, message ?? string.Empty);
                 intent.PutExtra(Android.Content.Intent.ExtraSubject, title ?? string.Empty);
                 var chooserIntent = Intent.CreateChooser(intent, title ?? string.Empty);
@@ -70,7 +76,8 @@ namespace Wallpaper
                 var MimeType = "image/jpeg";
                 var intent = new Intent(Android.Content.Intent.ActionAttachData);
                 intent.AddCategory(Intent.CategoryDefault);
-                intent.SetDataAndType(Uri.Parse("file://" + path), MimeType);
+                intent.SetDataAndType(uri, MimeType);
+                intent.AddFlags(ActivityFlags.GrantReadUriPermission);
                 var chooserIntent = Intent.CreateChooser(intent, title ?? string.Empty);
                 chooserIntent.SetFlags(ActivityFlags.ClearWhenTaskReset);
                 chooserIntent.AddFlags(ActivityFlags.NewTask);

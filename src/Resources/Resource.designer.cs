@@ -106,5 +106,9 @@ namespace Wallpaper
         {
             public const int Theme_DesignDemo = 0x7f070000;
         }
+        public partial class Xml
+        {
+            public const int file_paths = 0x7f080000;
+        }
     }
 }

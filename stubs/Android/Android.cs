@@ -102,7 +102,18 @@ namespace Android.OS
 
         /// <summary>A folder under EXTERNAL_STORAGE, else under the system temp folder.</summary>
         public static Java.IO.File GetExternalStoragePublicDirectory (string type) =>
-            new Java.IO.File (Path.Combine (System.Environment.GetEnvironmentVariable ("EXTERNAL_STORAGE") ?? Path.GetTempPath (), type));
+            new Java.IO.File (Path.Combine (ExternalStorageDirectory.AbsolutePath, type));
+
+        public static Java.IO.File ExternalStorageDirectory =>
+            new Java.IO.File (System.Environment.GetEnvironmentVariable ("EXTERNAL_STORAGE") ?? Path.GetTempPath ());
+    }
+
+    /// <summary>Thrown from Android 7 on when a file:// Uri leaves the app in an intent.</summary>
+    public class FileUriExposedException : Exception
+    {
+        public FileUriExposedException (string message) : base (message)
+        {
+        }
     }
 }
 
@@ -137,8 +148,11 @@ namespace Android.Content.Res
             folder = Path.Combine (root, "Resources");
             strings = XDocument.Load (Path.Combine (folder, "values", "Strings.xml")).Root.Elements ("string")
                 .ToDictionary (e => (string) e.Attribute ("name"), e => e.Value);
-            PackageName = (string) XDocument.Load (Path.Combine (root, "Properties", "AndroidManifest.xml")).Root.Attribute ("package");
+            Manifest = XDocument.Load (Path.Combine (root, "Properties", "AndroidManifest.xml")).Root;
+            PackageName = (string) Manifest.Attribute ("package");
         }
+
+        internal XElement Manifest { get; }
 
         internal string PackageName { get; }
 
@@ -168,6 +182,7 @@ namespace Android.Content
     [Flags]
     public enum ActivityFlags
     {
+        GrantReadUriPermission = 0x1,
         ClearWhenTaskReset = 0x80000,
         NewTask = 0x10000000,
     }
@@ -327,6 +342,7 @@ namespace Android.App
         internal static void StartActivity (Intent intent)
         {
             if (intent.Component == null) {
+                RefuseFileUris (intent);
                 Sent.Add (intent);
                 return;
             }
@@ -337,6 +353,17 @@ namespace Android.App
             activity.OnCreate (null);
             activity.OptionsMenu = new Menu (activity.OnOptionsItemSelected);
             activity.OnCreateOptionsMenu (activity.OptionsMenu);
+        }
+
+        // As Android 7 and later do for an app that targets them: a file:// Uri may not leave the app,
+        // neither in an intent nor in the one that a chooser wraps.
+        static void RefuseFileUris (Intent intent)
+        {
+            foreach (var uri in new[] { intent.Data, intent.Extras.GetValueOrDefault (Intent.ExtraStream) })
+                if (uri?.ToString ().StartsWith ("file://") == true)
+                    throw new Android.OS.FileUriExposedException (uri + " exposed beyond app through Intent");
+            if (intent.Extras.GetValueOrDefault (Intent.ExtraIntent) is Intent target)
+                RefuseFileUris (target);
         }
     }
 }
@@ -590,6 +617,9 @@ namespace Android.Graphics
         }
 
         public bool Compress (CompressFormat format, int quality, Stream stream) => bitmap.Encode (stream, SKEncodedImageFormat.Jpeg, quality);
+
+        /// <summary>Frees the pixels at once.</summary>
+        public void Recycle () => bitmap.Dispose ();
     }
 
     public static class BitmapFactory

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -157,6 +158,26 @@ namespace Android.Support.V4.View
             }
             if (current < adapter.Count && !pages.ContainsKey (current))
                 pages[current] = adapter.InstantiateItem (this, current);
+        }
+    }
+}
+
+namespace Android.Support.V4.Content
+{
+    /// <summary>content:// Uris for files under the roots that the provider's paths XML names.</summary>
+    public class FileProvider
+    {
+        public static Android.Net.Uri GetUriForFile (Context context, string authority, Java.IO.File file)
+        {
+            var resources = context.Resources;
+            var provider = resources.Manifest.Descendants ("provider").Single (p => (string) p.Attribute (XName.Get ("authorities", LayoutInflater.AndroidNamespace)) == authority);
+            var paths = resources.Xml (resources.Reference ((string) provider.Element ("meta-data").Attribute (XName.Get ("resource", LayoutInflater.AndroidNamespace))));
+            foreach (var root in paths.Elements ("external-path")) {
+                var relative = System.IO.Path.GetRelativePath (System.IO.Path.Combine (Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, (string) root.Attribute ("path")), file.AbsolutePath);
+                if (!relative.StartsWith (".."))
+                    return Android.Net.Uri.Parse ($"content://{authority}/{root.Attribute ("name").Value}/{relative}");
+            }
+            throw new Java.Lang.IllegalArgumentException ("Failed to find configured root that contains " + file.AbsolutePath);
         }
     }
 }

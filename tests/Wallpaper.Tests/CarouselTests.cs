@@ -19,6 +19,8 @@ namespace Wallpaper.Tests
 
         string Saved => Path.Combine (storage, "Pictures", "Carpeta", "TitleVentana.jpg");
 
+        const string SavedUri = "content://com.examplestudio.wallpaper.fileprovider/pictures/Carpeta/TitleVentana.jpg";
+
         static Activity OpenCategory (int position)
         {
             Device.Launch (typeof (MainActivity).Assembly).FindViewById<RecyclerView> (Resource.Id.recyclerView).Children[position].PerformClick ();
@@ -51,8 +53,8 @@ namespace Wallpaper.Tests
             var chooser = Assert.Single (Device.Sent);
             Assert.Equal ("titleShared", chooser.GetStringExtra (Intent.ExtraTitle));
             var send = (Intent) chooser.Extras[Intent.ExtraIntent];
-            Assert.Equal ((Intent.ActionSend, "image/jpeg", "file://" + Saved, "compartirtext", "titleShared"),
-                (send.Action, send.Type, send.Extras[Intent.ExtraStream].ToString (), send.GetStringExtra (Intent.ExtraText), send.GetStringExtra (Intent.ExtraSubject)));
+            Assert.Equal ((Intent.ActionSend, "image/jpeg", SavedUri, ActivityFlags.GrantReadUriPermission, "compartirtext", "titleShared"),
+                (send.Action, send.Type, send.Extras[Intent.ExtraStream].ToString (), send.Flags, send.GetStringExtra (Intent.ExtraText), send.GetStringExtra (Intent.ExtraSubject)));
 
             Assert.True (carousel.OnOptionsItemSelected (new MenuItem (Android.Resource.Id.Home, "Up")));
             Assert.IsType<MainActivity> (Device.Top);
@@ -70,7 +72,7 @@ namespace Wallpaper.Tests
             var chooser = Assert.Single (Device.Sent);
             Assert.Equal ("titleWallpaper", chooser.GetStringExtra (Intent.ExtraTitle));
             var attach = (Intent) chooser.Extras[Intent.ExtraIntent];
-            Assert.Equal ((Intent.ActionAttachData, "file://" + Saved, "image/jpeg"), (attach.Action, attach.Data.ToString (), attach.Type));
+            Assert.Equal ((Intent.ActionAttachData, SavedUri, "image/jpeg", ActivityFlags.GrantReadUriPermission), (attach.Action, attach.Data.ToString (), attach.Type, attach.Flags));
             Assert.Equal (new[] { Intent.CategoryDefault }, attach.Categories);
         }
 
