@@ -5,7 +5,6 @@ using Java.IO;
 using Android.OS;
 using System.IO;
 using System.Threading.Tasks;
-using Android.Net;
 using Android.Support.V4.Content;
 
 namespace Wallpaper

@@ -175,7 +175,7 @@ namespace Android.Support.V4.Content
             foreach (var root in paths.Elements ("external-path")) {
                 var relative = System.IO.Path.GetRelativePath (System.IO.Path.Combine (Android.OS.Environment.ExternalStorageDirectory.AbsolutePath, (string) root.Attribute ("path")), file.AbsolutePath);
                 if (!relative.StartsWith (".."))
-                    return Android.Net.Uri.Parse ($"content://{authority}/{root.Attribute ("name").Value}/{relative}");
+                    return Android.Net.Uri.Parse ($"content://{authority}/{(string) root.Attribute ("name")}/{relative}");
             }
             throw new Java.Lang.IllegalArgumentException ("Failed to find configured root that contains " + file.AbsolutePath);
         }
