@@ -35,8 +35,8 @@ public class MainActivity : AppCompatActivity
 			this,  
 			drawerLayout, 
 			toolbar, 
-			2131099723, 
-			2131099724
+			Resource.String.drawer_open, 
+			Resource.String.drawer_close
 		);
 		drawerLayout.AddDrawerListener (drawerToggle);
 		// Makes the toolbar's drawer icon match the drawer's current open or closed state.
