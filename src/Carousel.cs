@@ -145,7 +145,7 @@ public class ImageAdapter : PagerAdapter
         // The object is always a PhotoView because InstantiateItem returns one. Zoom resets to 1
         // here whenever the pager matches pages, so an image swiped away and back is not left
         // zoomed.
-        var photoView = ((PhotoView)objectValue);
+        var photoView = (PhotoView)objectValue;
         photoView.SetScale(1f, false);
         return view == photoView;
 	}

@@ -76,10 +76,7 @@ namespace Wallpaper.Fragments
             // Every other position, including 0, is treated as a category.
             if (position == 1)
             {
-                var fragment2 = Fragment2.NewInstance();
-                fragment = fragment2;
-
-                fragment = fragment2;
+                fragment = Fragment2.NewInstance();
                 transact = FragmentManager.BeginTransaction();
                 // The replace is committed without AddToBackStack, so no fragment back-stack entry
                 // returns to this grid.
@@ -159,10 +156,10 @@ namespace Wallpaper.Fragments
             var photoCardView = viewHolder as PhotoViewHolder;
 
             // Load the photo image with Glide
-            Com.Bumptech.Glide.Glide.With(activity).Load(mPhotoAlbum[(position)].PhotoID).Override(500, 500).Into(photoCardView.Image);
+            Com.Bumptech.Glide.Glide.With(activity).Load(mPhotoAlbum[position].PhotoID).Override(500, 500).Into(photoCardView.Image);
             
             // Load the photo description from the photo album: 
-            photoCardView.Caption.Text = mPhotoAlbum[(position)].Caption;
+            photoCardView.Caption.Text = mPhotoAlbum[position].Caption;
         }
 
         // Return the number of photos available in the photo album:

@@ -116,8 +116,7 @@ namespace Wallpaper.Fragments
                     break;
             }
 
-            Intent intent;
-            intent = new Intent(Intent.ActionView);
+            var intent = new Intent(Intent.ActionView);
             intent.SetData(Android.Net.Uri.Parse(appName.Trim()));
             StartActivity(intent);
         }
@@ -178,9 +177,9 @@ namespace Wallpaper.Fragments
             // makes Glide decode each icon at that size instead of its full resolution.
             var photoCardView = viewHolder as PhotoF2ViewHolder;
             // Load the photo image with Glide
-            Com.Bumptech.Glide.Glide.With(activity).Load(mAppAlbum[(position)].PhotoID).Override(500, 500).Into(photoCardView.Image);
+            Com.Bumptech.Glide.Glide.With(activity).Load(mAppAlbum[position].PhotoID).Override(500, 500).Into(photoCardView.Image);
             // Load the photo description from the album: 
-            photoCardView.Caption.Text = mAppAlbum[(position)].Caption;
+            photoCardView.Caption.Text = mAppAlbum[position].Caption;
         }
 
         // Return the number of items available in the album:
